@@ -98,7 +98,6 @@ namespace DictionaryGame
         /// <summary>
         /// Returns the look to an empty state. default(Color) has every channel at zero, including
         /// alpha, so each colour reset here becomes fully transparent black, not white.
-        /// _cardHelpColor is not assigned here and keeps its value.
         /// </summary>
         public void ResetVisualConfig()
         {
@@ -115,6 +114,7 @@ namespace DictionaryGame
             _cardSelected2Color = default(Color);
             _cardWrongColor = default(Color);
             _cardRightColor = default(Color);
+            _cardHelpColor = default(Color);
             _wordLettersColor = default(Color);
             _wordBorderColor = default(Color);
             _wordForegroundColor = default(Color);

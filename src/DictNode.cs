@@ -4,7 +4,7 @@ namespace DictionaryGame
     /// One word pair. First is the source word and Second its translation; the reverse button swaps
     /// them.
     /// </summary>
-    class DictNode
+    public class DictNode
     {
         string first;
         public string First 

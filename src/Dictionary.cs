@@ -5,7 +5,7 @@ namespace DictionaryGame {
     /// A plain data holder for one dictionary's metadata and words. The node list starts empty
     /// rather than null, but its setter accepts any value, including null.
     /// </summary>
-    internal class Dictionary {
+    public class Dictionary {
         private string _dictName;
         private string _dictTheme;
         private string _dictChapter;

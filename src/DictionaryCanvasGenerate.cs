@@ -76,8 +76,7 @@ namespace DictionaryGame
             // A List does not raise change notifications, so the grid only shows in-place changes
             // to its items after an explicit Items.Refresh.
             DictWordsDg.ItemsSource = dictList;
-            // The count box is filled only when a row edit ends, so it stays blank until the first
-            // edit.
+            // The count box is filled when the editor is built and again when a row edit ends.
             DictWordsDg.RowEditEnding += DictWordsDg_RowEditEnding;
             DictionaryCanvas.Children.Add(DictWordsDg);
 
@@ -98,6 +97,7 @@ namespace DictionaryGame
             DictionaryCanvas.Children.Add(countLabel);
             dictCountTb = new TextBox() { Margin = new Thickness(660, 130, 0, 0), Width = 220, Background = new LinearGradientBrush(Color.FromRgb(135, 206, 250), Color.FromRgb(255, 255, 255), new System.Windows.Point(0.5, 0), new System.Windows.Point(0.5, 1)) };
             DictionaryCanvas.Children.Add(dictCountTb);
+            dictCountTb.Text = dictList.Count.ToString();
 
 
             // The style is looked up in application resources; if the key is absent the cast
