@@ -1,9 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Xml.Serialization;
+using DictionaryGame.Controls;
 using Microsoft.Win32;
 
 namespace DictionaryGame
@@ -18,6 +23,10 @@ namespace DictionaryGame
         Dictionary dict;
         DictionaryCanvasGenerate editor;
         Action currentScreen;
+        Random rnd = new Random();
+        int rightCount;
+        int wrongCount;
+        Card[] selectedCards;
 
         public MainWindow()
         {
@@ -101,6 +110,108 @@ namespace DictionaryGame
             dict = edited;
             conf.LastDictionary = fileDialog.FileName;
             SaveConfig();
+        }
+
+        /// <summary>
+        /// The word pairs a game can use: those with both words filled in.
+        /// </summary>
+        List<DictNode> GamePairs()
+        {
+            return dict.dictNodeList.Where(n => !string.IsNullOrEmpty(n.First) && !string.IsNullOrEmpty(n.Second)).ToList();
+        }
+
+        void StartGame(Action screen)
+        {
+            MainCanvas.Children.Clear();
+            currentScreen = screen;
+            rightCount = 0;
+            wrongCount = 0;
+            counter.Text1 = "0";
+            counter.Text2 = "0";
+        }
+
+        private void Cards_Click(object sender, RoutedEventArgs e)
+        {
+            ShowCards();
+        }
+
+        /// <summary>
+        /// Source words on the left, their translations shuffled on the right; each card's Tag is
+        /// the index of its pair in the left column.
+        /// </summary>
+        void ShowCards()
+        {
+            StartGame(ShowCards);
+            selectedCards = new Card[2];
+            List<DictNode> pairs = GamePairs();
+            int count = pairs.Count;
+            if (conf._curdsNumberRand)
+                count = pairs.Count < 2 ? pairs.Count : rnd.Next(2, pairs.Count + 1);
+            else if (conf._curdsNumber > 0 && conf._curdsNumber < count)
+                count = conf._curdsNumber;
+            Unsort.GetUnsorted(ref pairs);
+            pairs = pairs.GetRange(0, count);
+            List<DictNode> translations = new List<DictNode>(pairs);
+            int[] pairOf = Unsort.GetUnsorted(ref translations);
+            for (int i = 0; i < count; i++)
+            {
+                AddCard(pairs[i].First, false, conf._cardsAlg1, i, i);
+                AddCard(translations[i].Second, true, conf._cardsAlg2, i, pairOf[i]);
+            }
+        }
+
+        /// <summary>
+        /// A null alignment means left for the first column and right for the second, as in
+        /// ServiceOptions.
+        /// </summary>
+        void AddCard(string text, bool column, string alignment, int row, int pair)
+        {
+            Card card = new Card { innerText = text, column = column, Height = 30, Tag = pair };
+            card.SetColor(conf);
+            card.SetSize();
+            double left = column ? 485 : 20;
+            if (alignment == "algCenter")
+                left += (430 - card.Width) / 2;
+            else if (alignment == "algRight" || (alignment == null && column))
+                left += 430 - card.Width;
+            Canvas.SetLeft(card, left);
+            Canvas.SetTop(card, 10 + row * 36);
+            card.MouseLeftButtonDown += Card_Click;
+            MainCanvas.Children.Add(card);
+        }
+
+        /// <summary>
+        /// Selects the card in its column; once both columns have one, a pair is matched and
+        /// hidden, any other two are painted wrong and unselected.
+        /// </summary>
+        private void Card_Click(object sender, MouseButtonEventArgs e)
+        {
+            Card card = (Card)sender;
+            if (card.isMatched) return;
+            int column = card.column ? 1 : 0;
+            if (selectedCards[column] != null)
+            {
+                selectedCards[column].isSelected = false;
+                selectedCards[column].PlainRectangle.Fill = selectedCards[column].innerColor;
+            }
+            card.isSelected = true;
+            card.PlainRectangle.Fill = card.reverseColor;
+            selectedCards[column] = card;
+            if (selectedCards[1 - column] == null) return;
+
+            bool isPair = (int)selectedCards[0].Tag == (int)selectedCards[1].Tag;
+            foreach (Card chosen in selectedCards)
+            {
+                chosen.SetColor(conf, isPair);
+                chosen.isSelected = false;
+                chosen.isMatched = isPair;
+                if (isPair) chosen.Hide();
+            }
+            selectedCards = new Card[2];
+            if (isPair)
+                counter.Text1 = (++rightCount).ToString();
+            else
+                counter.Text2 = (++wrongCount).ToString();
         }
 
         private void Look_Click(object sender, RoutedEventArgs e)
