@@ -27,6 +27,7 @@ namespace DictionaryGame
         int rightCount;
         int wrongCount;
         Card[] selectedCards;
+        List<Letter> wordLetters;
 
         public MainWindow()
         {
@@ -120,14 +121,28 @@ namespace DictionaryGame
             return dict.dictNodeList.Where(n => !string.IsNullOrEmpty(n.First) && !string.IsNullOrEmpty(n.Second)).ToList();
         }
 
+        /// <summary>
+        /// The counts start from 0 when the game is entered from another screen, and go on while
+        /// the same game starts again.
+        /// </summary>
         void StartGame(Action screen)
         {
             MainCanvas.Children.Clear();
+            if (currentScreen != screen)
+            {
+                rightCount = 0;
+                wrongCount = 0;
+                counter.Text1 = "0";
+                counter.Text2 = "0";
+            }
             currentScreen = screen;
-            rightCount = 0;
-            wrongCount = 0;
-            counter.Text1 = "0";
-            counter.Text2 = "0";
+        }
+
+        void Place(UIElement element, double left, double top)
+        {
+            Canvas.SetLeft(element, left);
+            Canvas.SetTop(element, top);
+            MainCanvas.Children.Add(element);
         }
 
         private void Cards_Click(object sender, RoutedEventArgs e)
@@ -174,10 +189,8 @@ namespace DictionaryGame
                 left += (430 - card.Width) / 2;
             else if (alignment == "algRight" || (alignment == null && column))
                 left += 430 - card.Width;
-            Canvas.SetLeft(card, left);
-            Canvas.SetTop(card, 10 + row * 36);
             card.MouseLeftButtonDown += Card_Click;
-            MainCanvas.Children.Add(card);
+            Place(card, left, 10 + row * 36);
         }
 
         /// <summary>
@@ -212,6 +225,106 @@ namespace DictionaryGame
                 counter.Text1 = (++rightCount).ToString();
             else
                 counter.Text2 = (++wrongCount).ToString();
+        }
+
+        private void Letters_Click(object sender, RoutedEventArgs e)
+        {
+            ShowLetters();
+        }
+
+        /// <summary>
+        /// Shows a source word and, below it, its translation with some letters covered; the free
+        /// letters under it hold the covered ones and extra letters from the letters table.
+        /// </summary>
+        void ShowLetters()
+        {
+            StartGame(ShowLetters);
+            wordLetters = new List<Letter>();
+            List<DictNode> pairs = GamePairs();
+            if (conf.LetterNodeList == null || conf.LetterNodeList.Count == 0)
+            {
+                conf.LetterNodeList = pairs.SelectMany(n => n.Second).Where(char.IsLetter).Distinct().Select(c => new LetterNode { Letters = c.ToString(), chbs = true }).ToList();
+                SaveConfig();
+            }
+            if (pairs.Count == 0) return;
+            DictNode pair = pairs[rnd.Next(pairs.Count)];
+            string word = pair.Second;
+            Card prompt = new Card { innerText = pair.First, Height = 30 };
+            prompt.SetColor(conf);
+            prompt.SetSize();
+            Place(prompt, 30, 20);
+
+            int shown;
+            if (conf._leterRandLettersEnabled)
+                shown = rnd.Next(conf._leterRandLettersFrom, Math.Max(conf._leterRandLettersFrom, conf._leterRandLettersTo) + 1);
+            else if (!int.TryParse(conf._letterShownCount, out shown))
+                shown = 0;
+            borderRect frame = new borderRect { Width = word.Length * 45 + 10, Height = 50 };
+            if (conf._wordMainBorderColor.A != 0)
+                frame.PlainRectangle.Stroke = new SolidColorBrush(conf._wordMainBorderColor);
+            Place(frame, 25, 75);
+
+            List<Letter> free = new List<Letter>();
+            for (int i = 0; i < word.Length; i++)
+            {
+                Letter letter = NewLetter(word[i].ToString());
+                letter.setColor(conf, i);
+                wordLetters.Add(letter);
+                Place(letter, 30 + i * 45, 80);
+                if (i < shown) continue;
+                letter._isCovered = true;
+                letter.PlainText.Visibility = Visibility.Hidden;
+                free.Add(NewLetter(letter.PlainText.Text));
+            }
+            List<LetterNode> offered = conf.LetterNodeList.Where(n => n.chbs).ToList();
+            int extras = conf._randRandLetters ? rnd.Next(0, word.Length + 1) : conf._randLetters;
+            for (int i = 0; i < extras && offered.Count > 0; i++)
+            {
+                Letter extra = NewLetter(offered[rnd.Next(offered.Count)].Letters);
+                extra._isRandom = true;
+                free.Add(extra);
+            }
+            free = free.OrderBy(l => rnd.Next()).ToList();
+            for (int i = 0; i < free.Count; i++)
+            {
+                free[i].setColor(conf, i);
+                free[i].MouseLeftButtonDown += Letter_Click;
+                Place(free[i], 30 + i % 19 * 45, 160 + i / 19 * 50);
+            }
+        }
+
+        Letter NewLetter(string text)
+        {
+            Letter letter = new Letter { Width = 40, Height = 40 };
+            letter.PlainText.Text = text;
+            letter.PlainText.FontSize = 24;
+            letter.PlainText.TextAlignment = TextAlignment.Center;
+            return letter;
+        }
+
+        /// <summary>
+        /// A free letter that is the first covered letter of the word opens it; any other is a
+        /// wrong attempt. Once the word is open, further clicks are ignored.
+        /// </summary>
+        private void Letter_Click(object sender, MouseButtonEventArgs e)
+        {
+            Letter free = (Letter)sender;
+            Letter slot = wordLetters.FirstOrDefault(l => l._isCovered);
+            if (slot == null) return;
+            if (free.PlainText.Text != slot.PlainText.Text)
+            {
+                free.PlainRectangle.Stroke = new SolidColorBrush(conf._wordWrongColor.A != 0 ? conf._wordWrongColor : Colors.Red);
+                counter.Text2 = (++wrongCount).ToString();
+                return;
+            }
+            slot._isCovered = false;
+            slot.PlainText.Visibility = Visibility.Visible;
+            free._isPosted = true;
+            MainCanvas.Children.Remove(free);
+            if (wordLetters.Any(l => l._isCovered)) return;
+            foreach (Letter letter in wordLetters)
+                letter.PlainRectangle.Stroke = new SolidColorBrush(conf._wordRightColor.A != 0 ? conf._wordRightColor : Colors.Green);
+            counter.Text1 = (++rightCount).ToString();
         }
 
         private void Look_Click(object sender, RoutedEventArgs e)
