@@ -257,8 +257,8 @@ namespace DictionaryGame
             int shown;
             if (conf._leterRandLettersEnabled)
                 shown = rnd.Next(conf._leterRandLettersFrom, Math.Max(conf._leterRandLettersFrom, conf._leterRandLettersTo) + 1);
-            else if (!int.TryParse(conf._letterShownCount, out shown))
-                shown = 0;
+            else
+                int.TryParse(conf._letterShownCount, out shown); // 0 when it isn't a number
             borderRect frame = new borderRect { Width = word.Length * 45 + 10, Height = 50 };
             if (conf._wordMainBorderColor.A != 0)
                 frame.PlainRectangle.Stroke = new SolidColorBrush(conf._wordMainBorderColor);
