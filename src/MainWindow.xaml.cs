@@ -76,8 +76,19 @@ namespace DictionaryGame
             }
         }
 
+        /// <summary>
+        /// The name, theme and chapter typed into the editor being replaced are kept in dict; the
+        /// word pairs are kept already, since the grid edits dict's own list.
+        /// </summary>
         void ShowEditor()
         {
+            if (editor != null)
+            {
+                Dictionary shown = editor.GetDictionary();
+                dict.dictName = shown.dictName;
+                dict.dictTheme = shown.dictTheme;
+                dict.dictChapter = shown.dictChapter;
+            }
             MainCanvas.Children.Clear();
             editor = new DictionaryCanvasGenerate();
             editor.Generate(MainCanvas, dict);
@@ -94,6 +105,7 @@ namespace DictionaryGame
             OpenFileDialog fileDialog = new OpenFileDialog { DefaultExt = ".vcl", Filter = "Словари (*.vcl)|*.vcl" };
             if (fileDialog.ShowDialog() != true) return;
             dict = ReadDictionary(fileDialog.FileName);
+            editor = null;
             conf.LastDictionary = fileDialog.FileName;
             SaveConfig();
             ShowEditor();
@@ -159,9 +171,10 @@ namespace DictionaryGame
             StartGame(ShowCards);
             selectedCards = new Card[2];
             List<DictNode> pairs = GamePairs();
-            int count = pairs.Count;
+            // No more rows than fit on MainCanvas: a card is 30 px high, and rows are 36 px apart from y = 10.
+            int count = Math.Min(pairs.Count, (int)(MainCanvas.Height - 40) / 36 + 1);
             if (conf._curdsNumberRand)
-                count = pairs.Count < 2 ? pairs.Count : rnd.Next(2, pairs.Count + 1);
+                count = count < 2 ? count : rnd.Next(2, count + 1);
             else if (conf._curdsNumber > 0 && conf._curdsNumber < count)
                 count = conf._curdsNumber;
             Unsort.GetUnsorted(ref pairs);
