@@ -131,7 +131,17 @@ namespace DictionaryGame
                 FileInfo fileInf = new FileInfo(path);
                 // The file is only shown in the viewer; its lines are not parsed into word pairs
                 // and do not reach the grid.
-                string[] lines = File.ReadAllLines(path);
+                string[] lines;
+                try
+                {
+                    lines = File.ReadAllLines(path);
+                }
+                catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+                {
+                    // A file that is locked or can't be read leaves the viewer as it was.
+                    MessageBox.Show(ex.Message, "Не удалось открыть файл");
+                    return;
+                }
 
                 FlowDocument fDocument = new FlowDocument();
                 List<string> wrdsList = lines.ToList();

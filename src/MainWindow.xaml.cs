@@ -104,7 +104,16 @@ namespace DictionaryGame
         {
             OpenFileDialog fileDialog = new OpenFileDialog { DefaultExt = ".vcl", Filter = "Словари (*.vcl)|*.vcl" };
             if (fileDialog.ShowDialog() != true) return;
-            dict = ReadDictionary(fileDialog.FileName);
+            try
+            {
+                dict = ReadDictionary(fileDialog.FileName);
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                // A file that is locked or can't be read leaves the dictionary shown as it was.
+                MessageBox.Show(ex.Message, "Не удалось открыть файл");
+                return;
+            }
             editor = null;
             conf.LastDictionary = fileDialog.FileName;
             SaveConfig();
@@ -118,8 +127,17 @@ namespace DictionaryGame
             if (fileDialog.ShowDialog() != true) return;
             edited.fullFilePath = fileDialog.FileName;
             edited.fileName = Path.GetFileName(fileDialog.FileName);
-            using (Stream file = new FileStream(fileDialog.FileName, FileMode.Create))
-                new XmlSerializer(typeof(Dictionary)).Serialize(file, edited);
+            try
+            {
+                using (Stream file = new FileStream(fileDialog.FileName, FileMode.Create))
+                    new XmlSerializer(typeof(Dictionary)).Serialize(file, edited);
+            }
+            catch (Exception ex) when (ex is IOException || ex is UnauthorizedAccessException)
+            {
+                // A file that is locked or can't be written is not taken as the saved dictionary.
+                MessageBox.Show(ex.Message, "Не удалось сохранить файл");
+                return;
+            }
             dict = edited;
             conf.LastDictionary = fileDialog.FileName;
             SaveConfig();
