@@ -31,7 +31,7 @@ namespace DictionaryGame
         Canvas DictionaryCanvas;
         TextBox dictNameTb;
         TextBox dictThemeTb;
-        TextBox dictChupterTb;
+        TextBox dictChapterTb;
         DataGrid DictWordsDg;  
         FsRichTextBox rtb;
 
@@ -89,8 +89,8 @@ namespace DictionaryGame
             Label chapterLabel = new Label() { Content = "Раздел", FontSize = 16, FontWeight = FontWeights.Medium, Foreground = blueBrush, Margin = new Thickness(450, 100, 0, 0) };
             
             DictionaryCanvas.Children.Add(chapterLabel);
-            dictChupterTb = new TextBox() { Margin = new Thickness(660, 105, 0, 0), Width = 220, Background = new LinearGradientBrush(Color.FromRgb(135, 206, 250), Color.FromRgb(255, 255, 255), new System.Windows.Point(0.5, 0), new System.Windows.Point(0.5, 1)), Text = Dict.dictChapter };
-            DictionaryCanvas.Children.Add(dictChupterTb);
+            dictChapterTb = new TextBox() { Margin = new Thickness(660, 105, 0, 0), Width = 220, Background = new LinearGradientBrush(Color.FromRgb(135, 206, 250), Color.FromRgb(255, 255, 255), new System.Windows.Point(0.5, 0), new System.Windows.Point(0.5, 1)), Text = Dict.dictChapter };
+            DictionaryCanvas.Children.Add(dictChapterTb);
 
             Label countLabel = new Label() { Content = "Количество слов", FontSize = 16, FontWeight = FontWeights.Medium, Foreground = blueBrush, Margin = new Thickness(450, 125, 0, 0) };
             
@@ -106,7 +106,7 @@ namespace DictionaryGame
             dictReverseButton.Click += dictReverseButton_Click;
             DictionaryCanvas.Children.Add(dictReverseButton);
 
-            ToggleButton dictTextSourceButton = new ToggleButton { Margin = new Thickness(385, 85, 0, 0), Width = 30, Height = 40, FontSize = 18, Style = System.Windows.Application.Current.Resources["test"] as Style };
+            ToggleButton dictTextSourceButton = new ToggleButton { Margin = new Thickness(385, 85, 0, 0), Width = 30, Height = 40, FontSize = 18, Style = System.Windows.Application.Current.Resources["MyToggleButtonDots"] as Style };
             dictTextSourceButton.Click += dictTextSourceButton_Click;
             DictionaryCanvas.Children.Add(dictTextSourceButton);
 
@@ -145,14 +145,14 @@ namespace DictionaryGame
 
                 FlowDocument fDocument = new FlowDocument();
                 List<string> wrdsList = lines.ToList();
-                string test = "";
+                string text = "";
                 // Every line gets a trailing newline, so two lines "a" and "b" become "a\nb\n". An
                 // empty file gives a single empty paragraph.
                 foreach (string word in wrdsList)
                 {
-                    test += word + "\n";
+                    text += word + "\n";
                 }
-                fDocument.Blocks.Add(new Paragraph(new Run(test)));
+                fDocument.Blocks.Add(new Paragraph(new Run(text)));
 
                 // Replacing the document drops whatever the viewer held before.
                 rtb.TextBox.Document = fDocument;
@@ -193,7 +193,7 @@ namespace DictionaryGame
                 // dictNameTb.
                 dict.dictName = (DictionaryCanvas.Children[DictionaryCanvas.Children.IndexOf(dictNameTb)] as TextBox).Text;
                 dict.dictTheme = (DictionaryCanvas.Children[DictionaryCanvas.Children.IndexOf(dictThemeTb)] as TextBox).Text;
-                dict.dictChapter = (DictionaryCanvas.Children[DictionaryCanvas.Children.IndexOf(dictChupterTb)] as TextBox).Text;
+                dict.dictChapter = (DictionaryCanvas.Children[DictionaryCanvas.Children.IndexOf(dictChapterTb)] as TextBox).Text;
                 dict.dictNodeList = dictList;
                 // The count is taken from the list at call time, not from the count text box, so
                 // it is correct even when no row edit has happened.

@@ -48,7 +48,7 @@ namespace DictionaryGame
             MainBackgroundColor.CurrentColor = new System.Windows.Media.SolidColorBrush(conf._backgroundColor);
             CardLettersColor.CurrentColor = new System.Windows.Media.SolidColorBrush(conf._cardLettersColor);
             CardBorderColor.CurrentColor = new System.Windows.Media.SolidColorBrush(conf._cardBorderColor);
-            CardckGroundColor.CurrentColor = new System.Windows.Media.SolidColorBrush(conf._cardBackGroundColor);
+            CardBackGroundColor.CurrentColor = new System.Windows.Media.SolidColorBrush(conf._cardBackGroundColor);
             CardSelectedColor.CurrentColor = new System.Windows.Media.SolidColorBrush(conf._cardSelectedColor);
             CardSelected2Color.CurrentColor = new System.Windows.Media.SolidColorBrush(conf._cardSelected2Color);
             CardWrongColor.CurrentColor = new System.Windows.Media.SolidColorBrush(conf._cardWrongColor);
@@ -96,7 +96,7 @@ namespace DictionaryGame
             conf._backgroundColor = MainBackgroundColor.CurrentColor.Color;
             conf._cardLettersColor = CardLettersColor.CurrentColor.Color;
             conf._cardBorderColor = CardBorderColor.CurrentColor.Color;
-            conf._cardBackGroundColor = CardckGroundColor.CurrentColor.Color;
+            conf._cardBackGroundColor = CardBackGroundColor.CurrentColor.Color;
             conf._cardSelectedColor = CardSelectedColor.CurrentColor.Color;
             conf._cardSelected2Color = CardSelected2Color.CurrentColor.Color;
             conf._cardWrongColor = CardWrongColor.CurrentColor.Color;
@@ -165,7 +165,7 @@ namespace DictionaryGame
             // picker a new, unfrozen brush, so it can be changed in place. Save later reads it
             // back through CurrentColor.Color.
             CardLettersColor.CurrentColor.Color = System.Windows.Media.Color.FromArgb(255, cardLetterColorR, cardLetterColorG, cardLetterColorB);
-            CardckGroundColor.CurrentColor.Color = System.Windows.Media.Color.FromArgb(255, backCardColorR, backCardColorG, backCardColorB);
+            CardBackGroundColor.CurrentColor.Color = System.Windows.Media.Color.FromArgb(255, backCardColorR, backCardColorG, backCardColorB);
             CardBorderColor.CurrentColor.Color = System.Windows.Media.Color.FromArgb(255, cardBorderColorR, cardBorderColorG, cardBorderColorB);
             // Red is drawn from 80..254 and green and blue from 50..254, so highlight colours
             // never come out very dark.
