@@ -69,7 +69,7 @@ namespace DictionaryGame
         }
 
         //Выбор фонового изображения
-        private void Button_Click_1(object sender, RoutedEventArgs e)
+        private void ButtonImageClick(object sender, RoutedEventArgs e)
         {
             OpenFileDialog fileDialog = new OpenFileDialog();
             fileDialog.DefaultExt = ".JPG";
@@ -91,7 +91,7 @@ namespace DictionaryGame
         }
 
         //Выход и сохранение параметров в конфигурационный файл
-        private void Button_Click_2(object sender, RoutedEventArgs e)
+        private void ButtonSaveClick(object sender, RoutedEventArgs e)
         {
             conf._backgroundColor = MainBackgroundColor.CurrentColor.Color;
             conf._cardLettersColor = CardLettersColor.CurrentColor.Color;
@@ -138,7 +138,7 @@ namespace DictionaryGame
         }
 
         //По нажатию случайного выбора цветов карточки
-        private void Button_Click_4(object sender, RoutedEventArgs e)
+        private void ButtonCardClick(object sender, RoutedEventArgs e)
         {
             Random Rnd = new Random();
             Byte cardLetterColorR = 0;

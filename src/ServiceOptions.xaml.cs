@@ -129,7 +129,7 @@ namespace DictionaryGame
         }
 
         //OK
-        private void Button_Click_1(object sender, RoutedEventArgs e)
+        private void Ok_Click(object sender, RoutedEventArgs e)
         {
             //если количество карточек выбранно не случайно, нужно сохранить данное значение
             if (cbNumber.Text != "")
@@ -176,7 +176,7 @@ namespace DictionaryGame
         }
 
         //Применить настройки по-умолчанию OK
-        private void Button_Click_2(object sender, RoutedEventArgs e)
+        private void Default_Click(object sender, RoutedEventArgs e)
         {
             conf.ResetCoreConfiguration();
             using (var stream = new FileStream("Config.xml", FileMode.Create)) {
