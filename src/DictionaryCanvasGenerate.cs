@@ -43,11 +43,9 @@ namespace DictionaryGame
             DictionaryCanvas = new Canvas { Margin = new Thickness(20, 20, 20, 20), };
             LinearGradientBrush backGr = new LinearGradientBrush(Color.FromRgb(255, 255, 240), Color.FromRgb(255, 230, 120), new System.Windows.Point(0.7, 0), new System.Windows.Point(0.7, 1));
             DictionaryCanvas.Background = backGr;
-            double hght = 545;
-            double wdth = 895;
             SolidColorBrush blueBrush = new SolidColorBrush() { Color = Color.FromRgb(0, 176, 240) };
-            DictionaryCanvas.Width = wdth;
-            DictionaryCanvas.Height = hght;
+            DictionaryCanvas.Width = 895;
+            DictionaryCanvas.Height = 545;
 
             Label nameLabel = new Label() { Content = "Название словаря", FontSize = 16, FontWeight = FontWeights.Medium, Foreground = blueBrush, Margin = new Thickness(450, 50, 0, 0) };
             DictionaryCanvas.Children.Add(nameLabel);
@@ -128,7 +126,6 @@ namespace DictionaryGame
             if (openFileDialog.ShowDialog() == true)
             {
                 string path = openFileDialog.FileName;
-                FileInfo fileInf = new FileInfo(path);
                 // The file is only shown in the viewer; its lines are not parsed into word pairs
                 // and do not reach the grid.
                 string[] lines;
@@ -144,13 +141,12 @@ namespace DictionaryGame
                 }
 
                 FlowDocument fDocument = new FlowDocument();
-                List<string> wrdsList = lines.ToList();
                 string text = "";
                 // Every line gets a trailing newline, so two lines "a" and "b" become "a\nb\n". An
                 // empty file gives a single empty paragraph.
-                foreach (string word in wrdsList)
+                foreach (string line in lines)
                 {
-                    text += word + "\n";
+                    text += line + "\n";
                 }
                 fDocument.Blocks.Add(new Paragraph(new Run(text)));
 
@@ -170,8 +166,7 @@ namespace DictionaryGame
             
             foreach (var item in dictList)
             {
-                string temp;
-                temp = item.First;
+                string temp = item.First;
                 item.First = item.Second;
                 item.Second = temp;
             }
@@ -189,11 +184,9 @@ namespace DictionaryGame
             Dictionary dict = new Dictionary();
             if (DictionaryCanvas != null)
             {
-                // IndexOf finds the stored box itself, so the lookup returns the same object as
-                // dictNameTb.
-                dict.dictName = (DictionaryCanvas.Children[DictionaryCanvas.Children.IndexOf(dictNameTb)] as TextBox).Text;
-                dict.dictTheme = (DictionaryCanvas.Children[DictionaryCanvas.Children.IndexOf(dictThemeTb)] as TextBox).Text;
-                dict.dictChapter = (DictionaryCanvas.Children[DictionaryCanvas.Children.IndexOf(dictChapterTb)] as TextBox).Text;
+                dict.dictName = dictNameTb.Text;
+                dict.dictTheme = dictThemeTb.Text;
+                dict.dictChapter = dictChapterTb.Text;
                 dict.dictNodeList = dictList;
                 // The count is taken from the list at call time, not from the count text box, so
                 // it is correct even when no row edit has happened.

@@ -116,8 +116,7 @@ namespace DictionaryGame
             // tail.
             using (Stream file = new FileStream("Config.xml", FileMode.Create))
             {
-                XmlSerializer formatter;
-                formatter = new XmlSerializer(typeof(Configurations));
+                XmlSerializer formatter = new XmlSerializer(typeof(Configurations));
                 formatter.Serialize(file, conf);
             }
             Close();
@@ -141,32 +140,14 @@ namespace DictionaryGame
         private void ButtonCardClick(object sender, RoutedEventArgs e)
         {
             Random Rnd = new Random();
-            Byte cardLetterColorR = 0;
-            Byte cardLetterColorG = 0;
-            Byte cardLetterColorB = 0;
-            Byte backCardColorR = 0;
-            Byte backCardColorG = 0;
-            Byte backCardColorB = 0;
-            Byte cardBorderColorR = 0;
-            Byte cardBorderColorG = 0;
-            Byte cardBorderColorB = 0;
             // Next's upper bound is exclusive, so each channel here is 0..254 and 255 is never
             // drawn. That keeps Convert.ToByte in range.
-            cardLetterColorR = Convert.ToByte(Rnd.Next(0, 255));
-            cardLetterColorG = Convert.ToByte(Rnd.Next(0, 255));
-            cardLetterColorB = Convert.ToByte(Rnd.Next(0, 255));
-            backCardColorR = Convert.ToByte(Rnd.Next(0, 255));
-            backCardColorG = Convert.ToByte(Rnd.Next(0, 255));
-            backCardColorB = Convert.ToByte(Rnd.Next(0, 255));
-            cardBorderColorR = Convert.ToByte(Rnd.Next(0, 255));
-            cardBorderColorG = Convert.ToByte(Rnd.Next(0, 255));
-            cardBorderColorB = Convert.ToByte(Rnd.Next(0, 255));
             // This sets Color on the brush already held by the picker. The constructor gave each
             // picker a new, unfrozen brush, so it can be changed in place. Save later reads it
             // back through CurrentColor.Color.
-            CardLettersColor.CurrentColor.Color = System.Windows.Media.Color.FromArgb(255, cardLetterColorR, cardLetterColorG, cardLetterColorB);
-            CardBackGroundColor.CurrentColor.Color = System.Windows.Media.Color.FromArgb(255, backCardColorR, backCardColorG, backCardColorB);
-            CardBorderColor.CurrentColor.Color = System.Windows.Media.Color.FromArgb(255, cardBorderColorR, cardBorderColorG, cardBorderColorB);
+            CardLettersColor.CurrentColor.Color = System.Windows.Media.Color.FromArgb(255, Convert.ToByte(Rnd.Next(0, 255)), Convert.ToByte(Rnd.Next(0, 255)), Convert.ToByte(Rnd.Next(0, 255)));
+            CardBackGroundColor.CurrentColor.Color = System.Windows.Media.Color.FromArgb(255, Convert.ToByte(Rnd.Next(0, 255)), Convert.ToByte(Rnd.Next(0, 255)), Convert.ToByte(Rnd.Next(0, 255)));
+            CardBorderColor.CurrentColor.Color = System.Windows.Media.Color.FromArgb(255, Convert.ToByte(Rnd.Next(0, 255)), Convert.ToByte(Rnd.Next(0, 255)), Convert.ToByte(Rnd.Next(0, 255)));
             // Red is drawn from 80..254 and green and blue from 50..254, so highlight colours
             // never come out very dark.
             CardSelectedColor.CurrentColor.Color = System.Windows.Media.Color.FromArgb(255, Convert.ToByte(Rnd.Next(80, 255)), Convert.ToByte(Rnd.Next(50, 255)), Convert.ToByte(Rnd.Next(50, 255)));

@@ -83,7 +83,7 @@ namespace DictionaryGame
 
             // Random shown-letters mode disables the fixed shown-count box and enables the from/to
             // range boxes. The click handler below must keep the same pairing.
-            RandNumbLettersRand.IsChecked = (bool)conf._leterRandLettersEnabled;
+            RandNumbLettersRand.IsChecked = conf._leterRandLettersEnabled;
             if (conf._leterRandLettersEnabled == true)
                 cbLettersShownCount.IsEnabled = false;
             else
@@ -189,8 +189,7 @@ namespace DictionaryGame
         //Блокировка/разблокировка количества карточек OK
         private void RandNumb_Click(object sender, RoutedEventArgs e)
         {
-            var sen = sender as CheckBox;
-            if (sen.IsChecked == true) {
+            if ((sender as CheckBox).IsChecked == true) {
                 cbNumber.IsEnabled = false;
                 cbNumber.Text = "2";
             } else
@@ -270,14 +269,12 @@ namespace DictionaryGame
         /// </summary>
         private void SplidLeft_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            var val = (sender as Slider).Value;
-            conf._splidLeft = val;
+            conf._splidLeft = (sender as Slider).Value;
         }
 
         private void SplidRight_ValueChanged(object sender, RoutedPropertyChangedEventArgs<double> e)
         {
-            var val = (sender as Slider).Value;
-            conf._splidRight = val;
+            conf._splidRight = (sender as Slider).Value;
         }
 
         #endregion
@@ -289,8 +286,7 @@ namespace DictionaryGame
         /// </summary>
         private void RandNumbLetters_Click(object sender, RoutedEventArgs e)
         {
-            var sen = sender as CheckBox;
-            if (sen.IsChecked == true)
+            if ((sender as CheckBox).IsChecked == true)
             {
                 cbRandLetters.IsEnabled = false;
                 cbRandLetters.Text = "";
@@ -308,8 +304,7 @@ namespace DictionaryGame
         /// </summary>
         private void RandNumbLettersRand_Click_1(object sender, RoutedEventArgs e)
         {
-            var sen = sender as CheckBox;
-            if (sen.IsChecked == true)
+            if ((sender as CheckBox).IsChecked == true)
             {
                 cbLettersShownCount.IsEnabled = false;
                 cbLettersShownCount.Text = "";

@@ -16,7 +16,6 @@ namespace DictionaryGame
         /// </summary>
         public static int[] GetUnsorted(ref List<DictNode> list)
         {
-            List<DictNode> dnset = list;
             int[] retInt = new int[list.Count];  
 
             for (int i = 0; i < retInt.Count(); i++)
@@ -29,16 +28,16 @@ namespace DictionaryGame
             for (int i = 0; i < list.Count; i++)
             {
                 int sel = rnd.Next(0, list.Count); 
-                DictNode tmp = dnset[sel];
+                DictNode tmp = list[sel];
                 int sel2 = rnd.Next(0, list.Count);
-                DictNode tmp2 = dnset[sel2];
+                DictNode tmp2 = list[sel2];
 
                 int tmp_in = retInt[sel];
                 retInt[sel] = retInt[sel2];
                 retInt[sel2] = tmp_in;
 
-                dnset[sel] = tmp2;
-                dnset[sel2] = tmp;
+                list[sel] = tmp2;
+                list[sel2] = tmp;
             }
 
             return retInt;
