@@ -11,7 +11,7 @@ namespace DictionaryGame
     /// <summary>
     /// Логика взаимодействия для ServiceOptions.xaml
     /// </summary>
-    /// @NOTE: note3 здесь проперти не Dependency, поэтому добавлять нужно вручную в модель, а не в XAML
+    /// @NOTE: здесь проперти не Dependency, поэтому добавлять нужно вручную в модель, а не в XAML
     public partial class ServiceOptions : Window
     {
         public Configurations conf;
@@ -175,7 +175,7 @@ namespace DictionaryGame
             this.Close();
         }
 
-        //Применить настройки по-умолчанию OK
+        //Применить настройки по-умолчанию
         private void Default_Click(object sender, RoutedEventArgs e)
         {
             conf.ResetCoreConfiguration();
@@ -186,7 +186,7 @@ namespace DictionaryGame
             this.Close();
         }
 
-        //Блокировка/разблокировка количества карточек OK
+        //Блокировка/разблокировка количества карточек
         private void RandNumb_Click(object sender, RoutedEventArgs e)
         {
             if ((sender as CheckBox).IsChecked == true) {
@@ -197,7 +197,6 @@ namespace DictionaryGame
         }
 
         #region "Card Algorithms"
-        // OK
         private void tbAlgLeft1_Click_1(object sender, RoutedEventArgs e)
         {
             if (tbAlgLeft1.IsChecked == true)
@@ -208,7 +207,6 @@ namespace DictionaryGame
             }
         }
 
-        // OK
         private void tbAlgCenter1_Click_1(object sender, RoutedEventArgs e)
         {
             if (tbAlgCenter1.IsChecked == true)
@@ -219,7 +217,6 @@ namespace DictionaryGame
             }
         }
 
-        // OK
         private void tbAlgRight1_Click_1(object sender, RoutedEventArgs e)
         {
             if (tbAlgRight1.IsChecked == true)
@@ -230,7 +227,6 @@ namespace DictionaryGame
             }
         }
 
-        // OK
         private void tbAlgLeft2_Click_1(object sender, RoutedEventArgs e)
         {
             if (tbAlgLeft2.IsChecked == true)
@@ -241,7 +237,6 @@ namespace DictionaryGame
             }
         }
 
-        // OK
         private void tbAlgCenter2_Click_1(object sender, RoutedEventArgs e)
         {
             if (tbAlgCenter2.IsChecked == true)
@@ -252,7 +247,6 @@ namespace DictionaryGame
             }
         }
 
-        // OK
         private void tbAlgRight2_Click_1(object sender, RoutedEventArgs e)
         {
             if (tbAlgRight2.IsChecked == true)
