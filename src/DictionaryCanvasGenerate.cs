@@ -2,7 +2,6 @@ using System;
 using Microsoft.Win32;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
